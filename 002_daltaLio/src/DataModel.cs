@@ -4,6 +4,170 @@ using System.Data.Linq;
 using System.Data.Linq.Mapping;
 
 /// <summary>
+/// A vehicle, owned by a Person through the key Eigentuemer. The EntitySet Tankvorgang is the
+/// reverse side of Tankvorgang.FahrzeugFahrzeug.
+/// </summary>
+[Table()]
+public class Fahrzeug : INotifyPropertyChanged
+{
+    private int _Id;
+
+    private string _Beschreibung;
+
+    private string _Kennzeichen;
+
+    private Nullable<int> _Eigentuemer;
+
+    private EntityRef<Person> _Person;
+
+    private EntitySet<Tankvorgang> _Tankvorgang;
+
+    public Fahrzeug()
+    {
+        this._Person = default(EntityRef<Person>);
+        this._Tankvorgang = new EntitySet<Tankvorgang>(new Action<Tankvorgang>(this.attach_Tankvorgang), new Action<Tankvorgang>(this.detach_Tankvorgang));
+    }
+
+    [Column(Storage = "_Id", AutoSync = AutoSync.OnInsert, DbType = "Int NOT NULL IDENTITY", IsPrimaryKey = true, IsDbGenerated = true)]
+    public int Id
+    {
+        get
+        {
+            return this._Id;
+        }
+        set
+        {
+            if ((this._Id != value))
+            {
+                this._Id = value;
+                this.SendPropertyChanged("Id");
+            }
+        }
+    }
+
+    [Column(Storage = "_Beschreibung", DbType = "NVarChar(80) NOT NULL", CanBeNull = false)]
+    public string Beschreibung
+    {
+        get
+        {
+            return this._Beschreibung;
+        }
+        set
+        {
+            if ((this._Beschreibung != value))
+            {
+                this._Beschreibung = value;
+                this.SendPropertyChanged("Beschreibung");
+            }
+        }
+    }
+
+    [Column(Storage = "_Kennzeichen", DbType = "NVarChar(20) NOT NULL", CanBeNull = false)]
+    public string Kennzeichen
+    {
+        get
+        {
+            return this._Kennzeichen;
+        }
+        set
+        {
+            if ((this._Kennzeichen != value))
+            {
+                this._Kennzeichen = value;
+                this.SendPropertyChanged("Kennzeichen");
+            }
+        }
+    }
+
+    [Column(Storage = "_Eigentuemer", DbType = "Int")]
+    public Nullable<int> Eigentuemer
+    {
+        get
+        {
+            return this._Eigentuemer;
+        }
+        set
+        {
+            if ((this._Eigentuemer != value))
+            {
+                if (this._Person.HasLoadedOrAssignedValue)
+                {
+                    throw new System.Data.Linq.ForeignKeyReferenceAlreadyHasValueException();
+                }
+                this._Eigentuemer = value;
+                this.SendPropertyChanged("Eigentuemer");
+            }
+        }
+    }
+
+    [Association(Name = "FK_Fahrzeug_Person", Storage = "_Person", ThisKey = "Eigentuemer", OtherKey = "Id", IsForeignKey = true)]
+    public Person Person
+    {
+        get
+        {
+            return this._Person.Entity;
+        }
+        set
+        {
+            Person previousValue = this._Person.Entity;
+            if (((previousValue != value)
+                        || (this._Person.HasLoadedOrAssignedValue == false)))
+            {
+                if ((previousValue != null))
+                {
+                    this._Person.Entity = null;
+                    previousValue.FahrzeugListe.Remove(this);
+                }
+                this._Person.Entity = value;
+                if ((value != null))
+                {
+                    value.FahrzeugListe.Add(this);
+                    this._Eigentuemer = value.Id;
+                }
+                else
+                {
+                    this._Eigentuemer = default(Nullable<int>);
+                }
+                this.SendPropertyChanged("Person");
+            }
+        }
+    }
+
+    [Association(Name = "FK_Tankvorgang_Fahrzeug", Storage = "_Tankvorgang", ThisKey = "Id", OtherKey = "Fahrzeug", DeleteRule = "NO ACTION")]
+    public EntitySet<Tankvorgang> Tankvorgang
+    {
+        get
+        {
+            return this._Tankvorgang;
+        }
+        set
+        {
+            this._Tankvorgang.Assign(value);
+        }
+    }
+
+    public event PropertyChangedEventHandler PropertyChanged;
+
+    protected virtual void SendPropertyChanged(String propertyName)
+    {
+        if ((this.PropertyChanged != null))
+        {
+            this.PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+        }
+    }
+
+    private void attach_Tankvorgang(Tankvorgang entity)
+    {
+        entity.FahrzeugFahrzeug = this;
+    }
+
+    private void detach_Tankvorgang(Tankvorgang entity)
+    {
+        entity.FahrzeugFahrzeug = null;
+    }
+}
+
+/// <summary>
 /// Payer of fill-ups and owner of vehicles. The two EntitySets are the reverse sides of the keys
 /// Tankvorgang.Bezahler and Fahrzeug.Eigentuemer.
 /// </summary>
@@ -187,6 +351,8 @@ public class Tankvorgang : INotifyPropertyChanged
 
     private Nullable<int> _Bezahler;
 
+    private string _Anmerkung;
+
     private EntityRef<Fahrzeug> _FahrzeugFahrzeug;
 
     private EntityRef<Person> _Person;
@@ -349,6 +515,23 @@ public class Tankvorgang : INotifyPropertyChanged
                 }
                 this._Bezahler = value;
                 this.SendPropertyChanged("Bezahler");
+            }
+        }
+    }
+
+    [Column(Storage="_Anmerkung", DbType="NVarChar(200)", CanBeNull=true)]
+    public string Anmerkung
+    {
+        get
+        {
+            return this._Anmerkung;
+        }
+        set
+        {
+            if ((this._Anmerkung != value))
+            {
+                this._Anmerkung = value;
+                this.SendPropertyChanged("Anmerkung");
             }
         }
     }
