@@ -68,6 +68,7 @@ namespace MonoTouch.Foundation
 			var doc = XDocument.Load (Path.Combine (AppContext.BaseDirectory, nibName + ".xib"));
 			var objects = new Dictionary<string, NSObject> ();
 			var made = new Dictionary<XElement, NSObject> ();
+			Func<XElement, NSObject> madeAbove = x => x.Ancestors ().Where (made.ContainsKey).Select (a => made [a]).FirstOrDefault ();
 			foreach (var e in doc.Descendants ().Where (e => e.Attribute ("id") != null && e.Name.LocalName != "outlet")) {
 				NSObject obj;
 				if (e.Name.LocalName == "placeholder") {
@@ -78,7 +79,7 @@ namespace MonoTouch.Foundation
 					string name = e.Name.LocalName;
 					obj = Create ((string) e.Attribute ("customClass") ?? "UI" + char.ToUpper (name [0]) + name.Substring (1));
 					Fill (obj, e);
-					NSObject parent = e.Ancestors ().Where (made.ContainsKey).Select (a => made [a]).FirstOrDefault ();
+					NSObject parent = madeAbove (e);
 					if ((string) e.Attribute ("key") == "view" && parent is UIViewController)
 						parent.SetNativeField ("view", obj);
 					else if (parent is UINavigationController && obj is UIViewController)
@@ -90,8 +91,7 @@ namespace MonoTouch.Foundation
 				made [e] = obj;
 			}
 			foreach (var outlet in doc.Descendants ("outlet")) {
-				NSObject source = outlet.Ancestors ().Where (made.ContainsKey).Select (a => made [a]).First ();
-				source.SetNativeField ((string) outlet.Attribute ("property"), objects [(string) outlet.Attribute ("destination")]);
+				madeAbove (outlet).SetNativeField ((string) outlet.Attribute ("property"), objects [(string) outlet.Attribute ("destination")]);
 			}
 		}
 
