@@ -170,8 +170,16 @@ namespace cybeRaiOS
         private void SaveButtonItemClicked(object sender, EventArgs e)
         {
             // The view values are copied into the view model before committing. Otherwise the
-            // stored entry would hold only the defaults.
-            this.GetDataFromView();
+            // stored entry would hold only the defaults. Text that doesn't parse saves nothing and
+            // leaves the form open.
+            try
+            {
+                this.GetDataFromView();
+            }
+            catch (FormatException)
+            {
+                return;
+            }
             viewModel.CommitDataAction(null);
         }
 
@@ -198,13 +206,6 @@ namespace cybeRaiOS
             textMenge.Text = viewModel.Menge.ToString();
             textBetrag.Text = viewModel.Betrag.ToString();
             textAnmerkung.Text = viewModel.Anmerkung;
-
-            //testdata
-            textDatum.Text = "10.03.2011";
-            textKilometer.Text = "123456";
-            textMenge.Text = "123";
-            textBetrag.Text = "12,34";
-            textAnmerkung.Text = "Test";
         }
 
         private void GetDataFromView()

@@ -47,10 +47,11 @@ namespace cybeRaiOS.Tests
         [Fact]
         public void SaveStoresTheTypedValuesAndShowsThemInTheList()
         {
-            string[][] screens = Run("tap Add", "type Kilometer 50100", "type Menge 41,2", "type Betrag 60,5", "type Anmerkung Aral", "tap Save");
+            string[][] screens = Run("tap Add", "type Datum 10.03.2011", "type Kilometer 50100", "type Menge 41,2", "type Betrag 60,5", "type Anmerkung Aral", "tap Save");
 
-            Assert.Equal(new[] { "[Cancel] Neu [Save]", "  Datum", "  [Datum] 10.03.2011", "  Kilometer", "  [Kilometer] 123456",
-                "  Menge", "  [Menge] 123", "  Betrag", "  [Betrag] 12,34", "  Anmerkung", "  [Anmerkung] Test" }, screens[1]);
+            // the form opens on a fresh entry: today's date, zeros and no note
+            Assert.Equal(new[] { "[Cancel] Neu [Save]", "  Datum", "  [Datum] " + DateTime.Today.ToString("d", new CultureInfo("de-DE")), "  Kilometer", "  [Kilometer] 0",
+                "  Menge", "  [Menge] 0", "  Betrag", "  [Betrag] 0", "  Anmerkung", "  [Anmerkung] " }, screens[1]);
             string[] list = screens.Last();
             Assert.Equal("cybeRa [Add]", list[0]);
             Assert.Equal(screens[0].Length + 1, list.Length);
@@ -67,12 +68,14 @@ namespace cybeRaiOS.Tests
         }
 
         [Fact]
-        public void SaveWithTextThatIsNoNumberThrowsAndStoresNothing()
+        public void SaveWithAnEmptyNumberKeepsTheFormOpenAndStoresNothingUntilCorrected()
         {
             int rows = Run().Single().Length;
 
-            Assert.Throws<FormatException>(() => Run("tap Add", "type Menge viel", "tap Save"));
-            Assert.Equal(rows, Run().Single().Length);
+            string[][] screens = Run("tap Add", "type Menge", "tap Save", "type Menge 41,2", "tap Save");
+
+            Assert.Equal("[Cancel] Neu [Save]", screens[3][0]);
+            Assert.Equal(rows + 1, screens.Last().Length);
         }
     }
 }
