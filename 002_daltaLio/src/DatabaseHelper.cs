@@ -10,16 +10,15 @@ public class DatabaseHelper
     {
         string ISOSTORE = "isostore:/cybeRa.sdf";
         cybeRaDataContext dbContext = new cybeRaDataContext(ISOSTORE);
-        if (!dbContext.DatabaseExists())
-        {
-            dbContext.CreateDatabase();
-        }
         // Tracking must stay on, because the inserts, updates and deletes in this class depend on
         // it.
         dbContext.ObjectTrackingEnabled = true;
-        // InsertTestObjects runs on every call, not only after CreateDatabase, so each open adds
-        // the sample stations, people, vehicle and refuellings again.
-        InsertTestObjects(dbContext);
+        if (!dbContext.DatabaseExists())
+        {
+            dbContext.CreateDatabase();
+            // Only a new database gets the sample stations, people, vehicle and refuellings.
+            InsertTestObjects(dbContext);
+        }
         return dbContext;
     }
 

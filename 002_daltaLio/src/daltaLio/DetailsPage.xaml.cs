@@ -2,6 +2,7 @@ using System;
 using System.Windows;
 using Microsoft.Phone.Controls;
 using System.Windows.Navigation;
+using System.Data.Linq;
 
 namespace daltaLio
 {
@@ -16,21 +17,33 @@ namespace daltaLio
         protected override void OnNavigatedTo(NavigationEventArgs e)
         {
             base.OnNavigatedTo(e);
-            // A new entry is created on every arrival. Payer and vehicle default to Id 1; setting
-            // the raw keys works only because no reference is assigned yet.
-            _Tankvorgang = new Tankvorgang();
-            _Tankvorgang.Datum = DateTime.Now;
-            _Tankvorgang.Bezahler = 1;
-            _Tankvorgang.Fahrzeug = 1;
+            // MainPage passes the index of a selected entry, which is then shown and edited.
+            string selectedItem;
+            if (NavigationContext.QueryString.TryGetValue("selectedItem", out selectedItem))
+            {
+                _Tankvorgang = App.TankVorgangListe[int.Parse(selectedItem)];
+            }
+            else
+            {
+                // Otherwise a new entry is created. Payer and vehicle default to Id 1; setting
+                // the raw keys works only because no reference is assigned yet.
+                _Tankvorgang = new Tankvorgang();
+                _Tankvorgang.Datum = DateTime.Now;
+                _Tankvorgang.Bezahler = 1;
+                _Tankvorgang.Fahrzeug = 1;
+            }
             DataContext = _Tankvorgang;
         }
 
         private void ApplicationBarIconOkButton_Click(object sender, EventArgs e)
         {
-            // Added to the bound list before saving so MainPage shows it on return. Its Id is
-            // filled in by SubmitChanges.
-            App.TankVorgangListe.Add(_Tankvorgang);
-            App.myDataContext.Tankvorgang.InsertOnSubmit(_Tankvorgang);
+            // A new entry is added to the bound list before saving so MainPage shows it on return.
+            // Its Id is filled in by SubmitChanges. A selected entry is tracked and only updated.
+            if (!App.TankVorgangListe.Contains(_Tankvorgang))
+            {
+                App.TankVorgangListe.Add(_Tankvorgang);
+                App.myDataContext.Tankvorgang.InsertOnSubmit(_Tankvorgang);
+            }
             App.myDataContext.SubmitChanges();
             _Tankvorgang = null;
             NavigationService.GoBack();
@@ -38,6 +51,12 @@ namespace daltaLio
 
         private void ApplicationBarIconCancleButton_Click(object sender, EventArgs e)
         {
+            // The bindings have already written any edits into a selected entry; they are undone
+            // from the database, so a later save doesn't store them.
+            if (App.TankVorgangListe.Contains(_Tankvorgang))
+            {
+                App.myDataContext.Refresh(RefreshMode.OverwriteCurrentValues, _Tankvorgang);
+            }
             _Tankvorgang = null;
             NavigationService.GoBack();
         }
