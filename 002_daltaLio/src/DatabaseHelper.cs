@@ -26,8 +26,7 @@ public class DatabaseHelper
     internal static ObservableCollection<Tankvorgang> CreateTankVorgangListe(cybeRaDataContext context)
     {
         IQueryable<Tankvorgang> TankvorgangInDB = from Tankvorgang t in context.Tankvorgang select t;
-        ObservableCollection<Tankvorgang> ts = new ObservableCollection<Tankvorgang>(TankvorgangInDB);
-        return ts;
+        return new ObservableCollection<Tankvorgang>(TankvorgangInDB);
         
     }
 
